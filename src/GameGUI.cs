@@ -376,14 +376,14 @@ public class GameGUI : MonoBehaviour
 			this.MainGUI.normal.textColor = Color.yellow;
 			GUI.Label(this.DollarRect2.rect, this.DollarsToDisplay, this.MainGUI);
 			GUI.Label(this.DollarRect5.rect, this.DollarsToDisplay, this.MainGUI);
-			// The tweens are started once for each popup. Both alpha tweens call
-			// DollarsAnimFinished, so it runs twice per popup.
+			// The tweens are started once for each popup. Only the first alpha tween calls
+			// DollarsAnimFinished: a second call would hide the bonus popup that the first opens.
 			if (this.ShowDollarsPopup)
 			{
 				LeanTween.move(this.DollarRect2, new Vector2(this.DollarRect3.rect.x, this.DollarRect3.rect.y), 1f).setEase(LeanTweenType.easeOutQuad);
 				LeanTween.alpha(this.DollarRect2, 0f, 1f).setOnComplete(new Action(this.DollarsAnimFinished));
 				LeanTween.move(this.DollarRect5, new Vector2(this.DollarRect6.rect.x, this.DollarRect6.rect.y), 1f).setEase(LeanTweenType.easeOutQuad);
-				LeanTween.alpha(this.DollarRect5, 0f, 1f).setOnComplete(new Action(this.DollarsAnimFinished));
+				LeanTween.alpha(this.DollarRect5, 0f, 1f);
 				this.ShowDollarsPopup = false;
 			}
 		}
