@@ -91,8 +91,7 @@ public static class Program
 		Program.gui.LFCurrCoin = new GameObject("LFCurrCoin").AddComponent<Text>();
 		Program.gui.LF_TotalCoin = new GameObject("LF_TotalCoin").AddComponent<Text>();
 		Program.gui.PickCoinAudio = new AudioClip { name = "coin" };
-		Engine.Frame(1f / 60f);
-		Program.frame++;
+		Program.Frame();
 	}
 
 	// The bike's crash: the crash flag, and its ragdoll at the path given, moving at the speed given.
@@ -113,13 +112,18 @@ public static class Program
 	{
 		for (int i = 0; i < count; i++)
 		{
-			Engine.Frame(1f / 60f);
-			Program.frame++;
-			// A touch that began is held from the next frame on; one that ended is gone.
-			Input.touches = Input.touches.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
-				.Select(t => new Touch { phase = TouchPhase.Stationary, position = t.position }).ToArray();
+			Program.Frame();
 		}
 		Program.Print();
+	}
+
+	private static void Frame()
+	{
+		Engine.Frame(1f / 60f);
+		Program.frame++;
+		// A touch that began is held from the next frame on; one that ended is gone.
+		Input.touches = Input.touches.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
+			.Select(t => new Touch { phase = TouchPhase.Stationary, position = t.position }).ToArray();
 	}
 
 	private static void Print()
