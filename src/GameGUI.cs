@@ -135,6 +135,11 @@ public class GameGUI : MonoBehaviour
 		GameGUI.w = Screen.width;
 		GameGUI.h = Screen.height;
 		Time.timeScale = 1f;
+		// The boost counters are static and outlive the level's reload, so each run starts empty.
+		GameGUI.BoostCountText = "0x";
+		GameGUI.DollarsCount = 0;
+		GameGUI.BoostBars = 0;
+		GameGUI.BoostBarsCount = 0;
 		this.target = GameObject.Find(GameControl.PlayerBike);
 		this.SpeedMeterNeedle = (Resources.Load("nidle") as Texture);
 		this.SpeedMeter = (Resources.Load("metter") as Texture);
