@@ -147,23 +147,23 @@ public class GameGUI : MonoBehaviour
 		// Both gauge rects are sized from screen width only, so they stay square-ish on any aspect
 		// ratio; the vertical offset also uses width. At 1280x720 this gauge is 320x358 placed at
 		// x=307, y=285.
-		this.BoostHudRect = new Rect((float)GameGUI.w - 0.76f * (float)GameGUI.w, (float)GameGUI.h - 0.34f * (float)GameGUI.w, 0.25f * (float)GameGUI.w, 0.28f * (float)GameGUI.w);
+		this.BoostHudRect = new Rect(GameGUI.w - 0.76f * GameGUI.w, GameGUI.h - 0.34f * GameGUI.w, 0.25f * GameGUI.w, 0.28f * GameGUI.w);
 		int num = (int)this.BoostHudRect.width;
 		int num2 = (int)this.BoostHudRect.height;
 		// Inner rects are relative to the group and scale off the gauge width alone; the height
 		// value taken here goes unused.
-		this.BoostLabelRect = new Rect(0.78f * (float)num, (float)num * 0.01f, 0.12f * (float)num, 0.11f * (float)num);
-		this.BoostBtnTexRect = new Rect(0.72f * (float)num, (float)num * 0.12f, 0.2f * (float)num, 0.85f * (float)num);
-		this.BoostBtnRect = new Rect(0.765f * (float)num, 0.86f * (float)num, 0.11f * (float)num, 0.08f * (float)num);
-		this.BoostDot1Rect = new Rect(0.785f * (float)num, 0.73f * (float)num, 0.065f * (float)num, 0.1f * (float)num);
-		this.BoostDot2Rect = new Rect(0.785f * (float)num, 0.62f * (float)num, 0.065f * (float)num, 0.1f * (float)num);
-		this.BoostDot3Rect = new Rect(0.785f * (float)num, 0.51f * (float)num, 0.065f * (float)num, 0.1f * (float)num);
-		this.BoostDot4Rect = new Rect(0.785f * (float)num, 0.4f * (float)num, 0.065f * (float)num, 0.1f * (float)num);
-		this.BoostDot5Rect = new Rect(0.785f * (float)num, 0.29f * (float)num, 0.065f * (float)num, 0.1f * (float)num);
-		this.BoostDot6Rect = new Rect(0.785f * (float)num, 0.18f * (float)num, 0.065f * (float)num, 0.1f * (float)num);
+		this.BoostLabelRect = new Rect(0.78f * num, num * 0.01f, 0.12f * num, 0.11f * num);
+		this.BoostBtnTexRect = new Rect(0.72f * num, num * 0.12f, 0.2f * num, 0.85f * num);
+		this.BoostBtnRect = new Rect(0.765f * num, 0.86f * num, 0.11f * num, 0.08f * num);
+		this.BoostDot1Rect = new Rect(0.785f * num, 0.73f * num, 0.065f * num, 0.1f * num);
+		this.BoostDot2Rect = new Rect(0.785f * num, 0.62f * num, 0.065f * num, 0.1f * num);
+		this.BoostDot3Rect = new Rect(0.785f * num, 0.51f * num, 0.065f * num, 0.1f * num);
+		this.BoostDot4Rect = new Rect(0.785f * num, 0.4f * num, 0.065f * num, 0.1f * num);
+		this.BoostDot5Rect = new Rect(0.785f * num, 0.29f * num, 0.065f * num, 0.1f * num);
+		this.BoostDot6Rect = new Rect(0.785f * num, 0.18f * num, 0.065f * num, 0.1f * num);
 		// The second gauge mirrors the first but sits at 0.74 of the screen width, and it reuses
 		// the first gauge's inner rects, which only works while both gauges share one size.
-		this.BoostHudRect2 = new Rect((float)GameGUI.w - 0.26f * (float)GameGUI.w, (float)GameGUI.h - 0.34f * (float)GameGUI.w, 0.25f * (float)GameGUI.w, 0.28f * (float)GameGUI.w);
+		this.BoostHudRect2 = new Rect(GameGUI.w - 0.26f * GameGUI.w, GameGUI.h - 0.34f * GameGUI.w, 0.25f * GameGUI.w, 0.28f * GameGUI.w);
 		int num3 = (int)this.BoostHudRect2.width;
 		int num4 = (int)this.BoostHudRect2.height;
 		this.BoostBtnTex = (Resources.Load("Boost") as Texture);
@@ -176,12 +176,12 @@ public class GameGUI : MonoBehaviour
 		this.cameraScript = (CameraSmoothFollow)this.mainCamera.transform.GetComponent("CameraSmoothFollow");
 		// Each popup uses three rects: the first is the fixed start, the second is the one that
 		// moves, and the third is the target. The same pattern repeats on the right side.
-		this.DollarRect = new LTRect(0.25f * (float)GameGUI.w, 0.5f * (float)GameGUI.h, 0.2f * (float)GameGUI.w, 0.1f * (float)GameGUI.w);
-		this.DollarRect2 = new LTRect(0.25f * (float)GameGUI.w, 0.5f * (float)GameGUI.h, 0.2f * (float)GameGUI.w, 0.1f * (float)GameGUI.w);
-		this.DollarRect3 = new LTRect(0.25f * (float)GameGUI.w, 0.3f * (float)GameGUI.h, 0.2f * (float)GameGUI.w, 0.1f * (float)GameGUI.w);
-		this.DollarRect4 = new LTRect(0.75f * (float)GameGUI.w, 0.5f * (float)GameGUI.h, 0.2f * (float)GameGUI.w, 0.1f * (float)GameGUI.w);
-		this.DollarRect5 = new LTRect(0.75f * (float)GameGUI.w, 0.5f * (float)GameGUI.h, 0.2f * (float)GameGUI.w, 0.1f * (float)GameGUI.w);
-		this.DollarRect6 = new LTRect(0.75f * (float)GameGUI.w, 0.3f * (float)GameGUI.h, 0.2f * (float)GameGUI.w, 0.1f * (float)GameGUI.w);
+		this.DollarRect = new LTRect(0.25f * GameGUI.w, 0.5f * GameGUI.h, 0.2f * GameGUI.w, 0.1f * GameGUI.w);
+		this.DollarRect2 = new LTRect(0.25f * GameGUI.w, 0.5f * GameGUI.h, 0.2f * GameGUI.w, 0.1f * GameGUI.w);
+		this.DollarRect3 = new LTRect(0.25f * GameGUI.w, 0.3f * GameGUI.h, 0.2f * GameGUI.w, 0.1f * GameGUI.w);
+		this.DollarRect4 = new LTRect(0.75f * GameGUI.w, 0.5f * GameGUI.h, 0.2f * GameGUI.w, 0.1f * GameGUI.w);
+		this.DollarRect5 = new LTRect(0.75f * GameGUI.w, 0.5f * GameGUI.h, 0.2f * GameGUI.w, 0.1f * GameGUI.w);
+		this.DollarRect6 = new LTRect(0.75f * GameGUI.w, 0.3f * GameGUI.h, 0.2f * GameGUI.w, 0.1f * GameGUI.w);
 	}
 
 	public virtual void Update()
@@ -205,7 +205,7 @@ public class GameGUI : MonoBehaviour
 			{
 				// Touch y is measured from the bottom while GUI rects are measured from the top,
 				// so y is flipped before the hit test.
-				Vector2 vector = new Vector2(array[num].position.x, (float)Screen.height - array[num].position.y);
+				Vector2 vector = new Vector2(array[num].position.x, Screen.height - array[num].position.y);
 				if (this.BoostHudRect.Contains(vector) || this.BoostHudRect2.Contains(vector))
 				{
 					GameControl.isBoosted = true;
@@ -306,7 +306,7 @@ public class GameGUI : MonoBehaviour
 			// fast-moving ragdoll still ends the run once 10 seconds have passed since the crash.
 			if (!(this.Ragdoll.transform.rigidbody.velocity.magnitude >= 1f))
 			{
-				yield return new WaitForSeconds((float)2);
+				yield return new WaitForSeconds(2f);
 				Time.timeScale = 0.5f;
 				this.ShowDialog = true;
 				AudioListener.pause = true;
@@ -643,7 +643,7 @@ public class GameGUI : MonoBehaviour
 		// method.
 		if (PlayerPrefs.GetInt("isPaused") == 0)
 		{
-			GUI.BeginGroup(new Rect(0.02f * (float)GameGUI.w, 0.11f * (float)GameGUI.h, 250f, 200f));
+			GUI.BeginGroup(new Rect(0.02f * GameGUI.w, 0.11f * GameGUI.h, 250f, 200f));
 			Rect position = new Rect(0f, 0f, 200f, 180f);
 			GUI.DrawTexture(position, this.SpeedMeterBackground);
 			this.MainGUI.fontSize = 22;
@@ -653,7 +653,7 @@ public class GameGUI : MonoBehaviour
 			Vector2 vector = new Vector2(99.5f, 99.5f);
 			// The needle angle is speed*0.78-140 degrees: 0 gives -140 and 180 gives 0. The pivot
 			// is the centre of the dial in group coordinates.
-			GUIUtility.RotateAroundPivot((float)this.currentSpeed * 0.78f - 140f, vector);
+			GUIUtility.RotateAroundPivot(this.currentSpeed * 0.78f - 140f, vector);
 			Matrix4x4 matrix = GUI.matrix;
 			GUI.DrawTexture(screenRect, this.SpeedMeterNeedle);
 			GUI.matrix = matrix;
@@ -661,7 +661,7 @@ public class GameGUI : MonoBehaviour
 			// RotateAroundPivot changes GUI.matrix, and the restore above takes place after the
 			// rotation, so the identity reset is what clears it.
 			GUI.matrix = Matrix4x4.identity;
-			GUI.BeginGroup(new Rect(0.52f * (float)GameGUI.w, 0.11f * (float)GameGUI.h, 250f, 200f));
+			GUI.BeginGroup(new Rect(0.52f * GameGUI.w, 0.11f * GameGUI.h, 250f, 200f));
 			Rect position2 = new Rect(0f, 0f, 200f, 180f);
 			GUI.DrawTexture(position2, this.SpeedMeterBackground);
 			this.MainGUI.fontSize = 22;
@@ -669,7 +669,7 @@ public class GameGUI : MonoBehaviour
 			GUI.Label(new Rect(72f, 150f, 100f, 100f), RuntimeServices.op_Addition(this.currentSpeed.ToString(), " Kmh"), this.MainGUI);
 			Rect screenRect2 = new Rect(94f, 25f, 16f, 80f);
 			Vector2 vector2 = new Vector2(99.5f, 99.5f);
-			GUIUtility.RotateAroundPivot((float)this.currentSpeed * 0.78f - 140f, vector2);
+			GUIUtility.RotateAroundPivot(this.currentSpeed * 0.78f - 140f, vector2);
 			Matrix4x4 matrix2 = GUI.matrix;
 			GUI.DrawTexture(screenRect2, this.SpeedMeterNeedle);
 			GUI.matrix = matrix2;
