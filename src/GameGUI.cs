@@ -149,9 +149,7 @@ public class GameGUI : MonoBehaviour
 		// x=307, y=285.
 		this.BoostHudRect = new Rect(GameGUI.w - 0.76f * GameGUI.w, GameGUI.h - 0.34f * GameGUI.w, 0.25f * GameGUI.w, 0.28f * GameGUI.w);
 		int num = (int)this.BoostHudRect.width;
-		int num2 = (int)this.BoostHudRect.height;
-		// Inner rects are relative to the group and scale off the gauge width alone; the height
-		// value taken here goes unused.
+		// Inner rects are relative to the group and scale off the gauge width alone.
 		this.BoostLabelRect = new Rect(0.78f * num, num * 0.01f, 0.12f * num, 0.11f * num);
 		this.BoostBtnTexRect = new Rect(0.72f * num, num * 0.12f, 0.2f * num, 0.85f * num);
 		this.BoostBtnRect = new Rect(0.765f * num, 0.86f * num, 0.11f * num, 0.08f * num);
@@ -164,8 +162,6 @@ public class GameGUI : MonoBehaviour
 		// The second gauge mirrors the first but sits at 0.74 of the screen width, and it reuses
 		// the first gauge's inner rects, which only works while both gauges share one size.
 		this.BoostHudRect2 = new Rect(GameGUI.w - 0.26f * GameGUI.w, GameGUI.h - 0.34f * GameGUI.w, 0.25f * GameGUI.w, 0.28f * GameGUI.w);
-		int num3 = (int)this.BoostHudRect2.width;
-		int num4 = (int)this.BoostHudRect2.height;
 		this.BoostBtnTex = (Resources.Load("Boost") as Texture);
 		this.BoostBtnSelectedTex = (Resources.Load("BoostSelected") as Texture);
 		this.BoostDot1Tex = (Resources.Load("BoostDot1") as Texture);
@@ -197,15 +193,13 @@ public class GameGUI : MonoBehaviour
 		this.currentSpeed = (int)this.target.rigidbody.velocity.magnitude;
 		Touch[] touches = Input.touches;
 		int num = 0;
-		Touch[] array = touches;
-		int num2 = array.Length;
-		while (num < num2)
+		while (num < touches.Length)
 		{
-			if (array[num].phase != TouchPhase.Ended && array[num].phase != TouchPhase.Canceled)
+			if (touches[num].phase != TouchPhase.Ended && touches[num].phase != TouchPhase.Canceled)
 			{
 				// Touch y is measured from the bottom while GUI rects are measured from the top,
 				// so y is flipped before the hit test.
-				Vector2 vector = new Vector2(array[num].position.x, Screen.height - array[num].position.y);
+				Vector2 vector = new Vector2(touches[num].position.x, Screen.height - touches[num].position.y);
 				if (this.BoostHudRect.Contains(vector) || this.BoostHudRect2.Contains(vector))
 				{
 					GameControl.isBoosted = true;
@@ -215,7 +209,7 @@ public class GameGUI : MonoBehaviour
 			{
 				// This branch is reached only for Ended or Canceled touches, so lifting any finger
 				// clears boost, even if another finger is still on a gauge.
-				if (array[num].phase == TouchPhase.Ended || array[num].phase == TouchPhase.Canceled)
+				if (touches[num].phase == TouchPhase.Ended || touches[num].phase == TouchPhase.Canceled)
 				{
 					GameControl.isBoosted = false;
 				}
@@ -393,8 +387,7 @@ public class GameGUI : MonoBehaviour
 			}
 		}
 		Color color = GUI.color;
-		float a;
-		color.a = a = 1f;
+		color.a = 1f;
 		GUI.color = color;
 		if (this.ShowDialog)
 		{
