@@ -148,17 +148,17 @@ public class GameGUI : MonoBehaviour
 		// ratio; the vertical offset also uses width. At 1280x720 this gauge is 320x358 placed at
 		// x=307, y=285.
 		this.BoostHudRect = new Rect(GameGUI.w - 0.76f * GameGUI.w, GameGUI.h - 0.34f * GameGUI.w, 0.25f * GameGUI.w, 0.28f * GameGUI.w);
-		int num = (int)this.BoostHudRect.width;
+		int gaugeWidth = (int)this.BoostHudRect.width;
 		// Inner rects are relative to the group and scale off the gauge width alone.
-		this.BoostLabelRect = new Rect(0.78f * num, num * 0.01f, 0.12f * num, 0.11f * num);
-		this.BoostBtnTexRect = new Rect(0.72f * num, num * 0.12f, 0.2f * num, 0.85f * num);
-		this.BoostBtnRect = new Rect(0.765f * num, 0.86f * num, 0.11f * num, 0.08f * num);
-		this.BoostDot1Rect = new Rect(0.785f * num, 0.73f * num, 0.065f * num, 0.1f * num);
-		this.BoostDot2Rect = new Rect(0.785f * num, 0.62f * num, 0.065f * num, 0.1f * num);
-		this.BoostDot3Rect = new Rect(0.785f * num, 0.51f * num, 0.065f * num, 0.1f * num);
-		this.BoostDot4Rect = new Rect(0.785f * num, 0.4f * num, 0.065f * num, 0.1f * num);
-		this.BoostDot5Rect = new Rect(0.785f * num, 0.29f * num, 0.065f * num, 0.1f * num);
-		this.BoostDot6Rect = new Rect(0.785f * num, 0.18f * num, 0.065f * num, 0.1f * num);
+		this.BoostLabelRect = new Rect(0.78f * gaugeWidth, gaugeWidth * 0.01f, 0.12f * gaugeWidth, 0.11f * gaugeWidth);
+		this.BoostBtnTexRect = new Rect(0.72f * gaugeWidth, gaugeWidth * 0.12f, 0.2f * gaugeWidth, 0.85f * gaugeWidth);
+		this.BoostBtnRect = new Rect(0.765f * gaugeWidth, 0.86f * gaugeWidth, 0.11f * gaugeWidth, 0.08f * gaugeWidth);
+		this.BoostDot1Rect = new Rect(0.785f * gaugeWidth, 0.73f * gaugeWidth, 0.065f * gaugeWidth, 0.1f * gaugeWidth);
+		this.BoostDot2Rect = new Rect(0.785f * gaugeWidth, 0.62f * gaugeWidth, 0.065f * gaugeWidth, 0.1f * gaugeWidth);
+		this.BoostDot3Rect = new Rect(0.785f * gaugeWidth, 0.51f * gaugeWidth, 0.065f * gaugeWidth, 0.1f * gaugeWidth);
+		this.BoostDot4Rect = new Rect(0.785f * gaugeWidth, 0.4f * gaugeWidth, 0.065f * gaugeWidth, 0.1f * gaugeWidth);
+		this.BoostDot5Rect = new Rect(0.785f * gaugeWidth, 0.29f * gaugeWidth, 0.065f * gaugeWidth, 0.1f * gaugeWidth);
+		this.BoostDot6Rect = new Rect(0.785f * gaugeWidth, 0.18f * gaugeWidth, 0.065f * gaugeWidth, 0.1f * gaugeWidth);
 		// The second gauge mirrors the first but sits at 0.74 of the screen width, and it reuses
 		// the first gauge's inner rects, which only works while both gauges share one size.
 		this.BoostHudRect2 = new Rect(GameGUI.w - 0.26f * GameGUI.w, GameGUI.h - 0.34f * GameGUI.w, 0.25f * GameGUI.w, 0.28f * GameGUI.w);
@@ -192,15 +192,15 @@ public class GameGUI : MonoBehaviour
 		// any conversion.
 		this.currentSpeed = (int)this.target.rigidbody.velocity.magnitude;
 		Touch[] touches = Input.touches;
-		int num = 0;
-		while (num < touches.Length)
+		int i = 0;
+		while (i < touches.Length)
 		{
-			if (touches[num].phase != TouchPhase.Ended && touches[num].phase != TouchPhase.Canceled)
+			if (touches[i].phase != TouchPhase.Ended && touches[i].phase != TouchPhase.Canceled)
 			{
 				// Touch y is measured from the bottom while GUI rects are measured from the top,
 				// so y is flipped before the hit test.
-				Vector2 vector = new Vector2(touches[num].position.x, Screen.height - touches[num].position.y);
-				if (this.BoostHudRect.Contains(vector) || this.BoostHudRect2.Contains(vector))
+				Vector2 guiPosition = new Vector2(touches[i].position.x, Screen.height - touches[i].position.y);
+				if (this.BoostHudRect.Contains(guiPosition) || this.BoostHudRect2.Contains(guiPosition))
 				{
 					GameControl.isBoosted = true;
 				}
@@ -209,12 +209,12 @@ public class GameGUI : MonoBehaviour
 			{
 				// This branch is reached only for Ended or Canceled touches, so lifting any finger
 				// clears boost, even if another finger is still on a gauge.
-				if (touches[num].phase == TouchPhase.Ended || touches[num].phase == TouchPhase.Canceled)
+				if (touches[i].phase == TouchPhase.Ended || touches[i].phase == TouchPhase.Canceled)
 				{
 					GameControl.isBoosted = false;
 				}
 			}
-			num++;
+			i++;
 		}
 	}
 
@@ -246,8 +246,8 @@ public class GameGUI : MonoBehaviour
 			{
 				// The multiplier counts rows of six with a +1 offset: a count of 7 shows "2x", 12
 				// shows "3x", and 13 shows "3x".
-				int num = GameGUI.BoostBarsCount / 6 + 1;
-				GameGUI.BoostCountText = RuntimeServices.op_Addition(num, "x");
+				int multiplier = GameGUI.BoostBarsCount / 6 + 1;
+				GameGUI.BoostCountText = RuntimeServices.op_Addition(multiplier, "x");
 			}
 			else
 			{
@@ -392,13 +392,13 @@ public class GameGUI : MonoBehaviour
 		if (this.ShowDialog)
 		{
 			this.ShowHUD = false;
-			int num = 0;
+			int bestScore = 0;
 			int score = GameControl.score;
-			// If no best score is stored yet, the current score is saved and num stays 0. The
+			// If no best score is stored yet, the current score is saved and bestScore stays 0. The
 			// check below then rewrites the same value.
 			if (PlayerPrefs.HasKey(GameControl.BEST_SCORE_KEY))
 			{
-				num = PlayerPrefs.GetInt(GameControl.BEST_SCORE_KEY);
+				bestScore = PlayerPrefs.GetInt(GameControl.BEST_SCORE_KEY);
 			}
 			else
 			{
@@ -408,7 +408,7 @@ public class GameGUI : MonoBehaviour
 			this.MainDialog = true;
 			if (this.MainDialog)
 			{
-				if (num < score)
+				if (bestScore < score)
 				{
 					PlayerPrefs.SetInt(GameControl.BEST_SCORE_KEY, score);
 				}
@@ -433,11 +433,11 @@ public class GameGUI : MonoBehaviour
 	{
 		// The coins from this run are added to the stored total. The popup label shows the score
 		// rather than the coins.
-		int num = GameControl.coins + PlayerPrefs.GetInt(GameControl.COINS_KEY);
-		PlayerPrefs.SetInt(GameControl.COINS_KEY, num);
+		int totalCoins = GameControl.coins + PlayerPrefs.GetInt(GameControl.COINS_KEY);
+		PlayerPrefs.SetInt(GameControl.COINS_KEY, totalCoins);
 		PlayerPrefs.Save();
 		this.LFCurrCoin.text = GameControl.score.ToString();
-		this.LF_TotalCoin.text = num.ToString();
+		this.LF_TotalCoin.text = totalCoins.ToString();
 		MonoBehaviour.print(GameControl.COINS_KEY);
 	}
 
@@ -511,8 +511,8 @@ public class GameGUI : MonoBehaviour
 				}
 				if (GameGUI.BoostBarsCount > 6)
 				{
-					int num = GameGUI.BoostBarsCount / 6 + 1;
-					GameGUI.BoostCountText = RuntimeServices.op_Addition(num, "x");
+					int multiplier = GameGUI.BoostBarsCount / 6 + 1;
+					GameGUI.BoostCountText = RuntimeServices.op_Addition(multiplier, "x");
 				}
 				else
 				{
@@ -587,8 +587,8 @@ public class GameGUI : MonoBehaviour
 				}
 				if (GameGUI.BoostBarsCount > 6)
 				{
-					int num2 = GameGUI.BoostBarsCount / 6 + 1;
-					GameGUI.BoostCountText = RuntimeServices.op_Addition(num2, "x");
+					int multiplier = GameGUI.BoostBarsCount / 6 + 1;
+					GameGUI.BoostCountText = RuntimeServices.op_Addition(multiplier, "x");
 				}
 				else
 				{
@@ -643,10 +643,10 @@ public class GameGUI : MonoBehaviour
 			this.MainGUI.normal.textColor = Color.white;
 			GUI.Label(new Rect(72f, 150f, 100f, 100f), RuntimeServices.op_Addition(this.currentSpeed.ToString(), " Kmh"), this.MainGUI);
 			Rect screenRect = new Rect(94f, 25f, 16f, 80f);
-			Vector2 vector = new Vector2(99.5f, 99.5f);
+			Vector2 pivot = new Vector2(99.5f, 99.5f);
 			// The needle angle is speed*0.78-140 degrees: 0 gives -140 and 180 gives 0. The pivot
 			// is the centre of the dial in group coordinates.
-			GUIUtility.RotateAroundPivot(this.currentSpeed * 0.78f - 140f, vector);
+			GUIUtility.RotateAroundPivot(this.currentSpeed * 0.78f - 140f, pivot);
 			Matrix4x4 matrix = GUI.matrix;
 			GUI.DrawTexture(screenRect, this.SpeedMeterNeedle);
 			GUI.matrix = matrix;
@@ -661,8 +661,8 @@ public class GameGUI : MonoBehaviour
 			this.MainGUI.normal.textColor = Color.white;
 			GUI.Label(new Rect(72f, 150f, 100f, 100f), RuntimeServices.op_Addition(this.currentSpeed.ToString(), " Kmh"), this.MainGUI);
 			Rect screenRect2 = new Rect(94f, 25f, 16f, 80f);
-			Vector2 vector2 = new Vector2(99.5f, 99.5f);
-			GUIUtility.RotateAroundPivot(this.currentSpeed * 0.78f - 140f, vector2);
+			Vector2 pivot2 = new Vector2(99.5f, 99.5f);
+			GUIUtility.RotateAroundPivot(this.currentSpeed * 0.78f - 140f, pivot2);
 			Matrix4x4 matrix2 = GUI.matrix;
 			GUI.DrawTexture(screenRect2, this.SpeedMeterNeedle);
 			GUI.matrix = matrix2;
