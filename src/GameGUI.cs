@@ -273,7 +273,7 @@ public class GameGUI : MonoBehaviour
 			this.StartTime = Time.time;
 			this.CrashTimeNoted = true;
 		}
-		if (!(this.Ragdoll != null))
+		if (this.Ragdoll == null)
 		{
 			// The ragdoll is looked up by a fixed path for each bike. If the bike name is unknown,
 			// Ragdoll stays null and the dialog never opens.
@@ -298,7 +298,7 @@ public class GameGUI : MonoBehaviour
 		{
 			// Once the ragdoll's speed drops below 1, the dialog opens after 2 seconds. A
 			// fast-moving ragdoll still ends the run once 10 seconds have passed since the crash.
-			if (!(this.Ragdoll.transform.rigidbody.velocity.magnitude >= 1f))
+			if (this.Ragdoll.transform.rigidbody.velocity.magnitude < 1f)
 			{
 				yield return new WaitForSeconds(2f);
 				Time.timeScale = 0.5f;
@@ -306,7 +306,7 @@ public class GameGUI : MonoBehaviour
 				AudioListener.pause = true;
 				yield break;
 			}
-			if (!(this.Ragdoll.transform.rigidbody.velocity.magnitude < 1f) && !(Time.time - this.StartTime <= 10f))
+			if (this.Ragdoll.transform.rigidbody.velocity.magnitude >= 1f && Time.time - this.StartTime > 10f)
 			{
 				Time.timeScale = 0.5f;
 				this.ShowDialog = true;
